@@ -85,6 +85,7 @@ static class Scenes
         {
             var player = Make(name, 0, 0, 1);
             player.tag = "Player";
+            Make(name == "PlayerM" ? "MaleMesh" : "FemaleMesh", 0, 0, 1, player);
             player.transform.localScale = new Vector3(0.8f, 1.2f, 0.8f);
             Add<GenSelect>(player);
             Add<PlayerController>(player).movementEnabled = true;
