@@ -55,10 +55,10 @@ public abstract class HostTest : IDisposable
         return output.ToString();
     }
 
-    // Writes a map: three spawn rows, the given rows, twenty plain rows, a goal row; plays it.
+    // Writes a map: three spawn rows, the given rows, sixty plain rows, a goal row; plays it.
     protected static void Track(string path, params string[] rows)
     {
-        var all = Enumerable.Repeat("s s s s s", 3).Concat(rows).Concat(Enumerable.Repeat("x x x x x", 20)).Append("g g g g g");
+        var all = Enumerable.Repeat("s s s s s", 3).Concat(rows).Concat(Enumerable.Repeat("x x x x x", 60)).Append("g g g g g");
         File.WriteAllText(path, string.Join("\n", all) + "\n");
         StaticManager.mapName = path;
     }
