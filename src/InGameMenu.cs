@@ -80,6 +80,7 @@ public class InGameMenu : MonoBehaviour
 					if(!StaticManager.editorMode){
 						Application.LoadLevel(StaticManager.menu);
 					}else{
+						StaticManager.msgShowing = false;
 						Application.LoadLevel(StaticManager.editor);
 					}
 					
