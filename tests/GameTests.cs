@@ -152,6 +152,7 @@ public class GameTests : HostTest
         Then("key P");
         Assert.Equal(1, Time.timeScale);
         Assert.True(Component<PlayerController>("Player").movementEnabled);
+        Assert.Contains("[scene] 1", Then("key Escape", "wait 1", "key Return"));
     }
 
     [Fact]

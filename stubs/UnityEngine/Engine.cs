@@ -36,7 +36,10 @@ namespace UnityEngine
             Quit = false;
             Time.timeScale = 1;
             AudioListener.volume = 1;
+            pendingLoad = -1;
             GUI.focused = null;
+            GUI.Begin();
+            GUI.End();
             Input.Clear();
             Load(scene);
         }
