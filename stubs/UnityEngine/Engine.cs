@@ -18,7 +18,7 @@ namespace UnityEngine
         public static TextWriter Out = Console.Out;
         public static Action<int> SceneBuilder;
         public static bool Quit;
-        public static int Frames;
+        internal static int Frames;
 
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Object> destroyQueue = new List<Object>();
@@ -27,7 +27,7 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
-        public static string Format(float f) => f.ToString("0.###", CultureInfo.InvariantCulture);
+        internal static string Format(float f) => f.ToString("0.###", CultureInfo.InvariantCulture);
         public static void Print(string line) => Out.WriteLine(line);
 
         // Resets the engine's state and loads the scene with that build index.

@@ -24,7 +24,6 @@ namespace UnityEngine
         public static implicit operator bool(Object o) => !Dead(o);
         public override bool Equals(object o) => ReferenceEquals(this, o);
         public override int GetHashCode() => base.GetHashCode();
-        public override string ToString() => name;
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) =>
             Engine.Instantiate((GameObject)original, position);
@@ -35,7 +34,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         public string tag = "Untagged";
-        public bool activeSelf = true;
+        internal bool activeSelf = true;
         public readonly Transform transform;
         internal readonly List<Component> components = new List<Component>();
 

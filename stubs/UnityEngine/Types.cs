@@ -28,11 +28,10 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion();
     }
 
+    // Where a control would be drawn; the stand-in draws nothing, so it is not kept.
     public struct Rect
     {
-        public float x, y, width, height;
-
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(float x, float y, float width, float height) { }
     }
 
     public struct Color
