@@ -27,9 +27,10 @@ static class Scenes
     static T Add<T>(GameObject go) where T : Component
     {
         var c = go.AddComponent<T>();
-        foreach (var f in typeof(T).GetFields().Where(f => c is MonoBehaviour && f.GetValue(c) == null))
-            if (f.FieldType == typeof(Texture) || f.FieldType == typeof(AudioClip) || f.FieldType == typeof(Material) || f.FieldType == typeof(GUISkin))
-                f.SetValue(c, Activator.CreateInstance(f.FieldType, f.Name));
+        if (c is MonoBehaviour)
+            foreach (var f in typeof(T).GetFields().Where(f => f.GetValue(c) == null))
+                if (f.FieldType == typeof(Texture) || f.FieldType == typeof(AudioClip) || f.FieldType == typeof(Material) || f.FieldType == typeof(GUISkin))
+                    f.SetValue(c, Activator.CreateInstance(f.FieldType, f.Name));
         return c;
     }
 

@@ -139,6 +139,8 @@ namespace UnityEngine
 
     public static class Physics
     {
+        internal static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
         static List<Collider> Active() =>
             Engine.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<Collider>().ToList();
 
@@ -151,10 +153,25 @@ namespace UnityEngine
                 foreach (var b in all.Where(b => b.gameObject != a.gameObject && !now.Contains((b, a))))
                     if (Enumerable.Range(0, 3).All(i => a.Min(i) < b.Max(i) && b.Min(i) < a.Max(i)))
                         now.Add((a, b));
-            var before = Engine.Touching(now);
+            var before = touching;
+            touching = now;
             foreach (var (a, b) in now)
                 if (!before.Contains((a, b)) && !before.Contains((b, a)))
-                    Engine.Collide(a, b);
+                    Collide(a, b);
+        }
+
+        static void Collide(Collider a, Collider b)
+        {
+            if (a.isTrigger || b.isTrigger)
+            {
+                Engine.Send(a.gameObject, "OnTriggerEnter", b, false);
+                Engine.Send(b.gameObject, "OnTriggerEnter", a, false);
+            }
+            else
+            {
+                Engine.Send(a.gameObject, "OnCollisionEnter", new Collision(b), false);
+                Engine.Send(b.gameObject, "OnCollisionEnter", new Collision(a), false);
+            }
         }
 
         // The nearest active collider the ray crosses.

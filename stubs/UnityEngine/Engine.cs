@@ -24,7 +24,6 @@ namespace UnityEngine
         internal static List<Object> destroyQueue = new List<Object>();
         internal static int pendingLoad = -1;
         static List<Routine> routines = new List<Routine>();
-        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 
         internal static string Format(float f) => f.ToString("0.###", CultureInfo.InvariantCulture);
@@ -46,10 +45,10 @@ namespace UnityEngine
 
         static void Load(int scene)
         {
-            foreach (var o in objects.ToList()) Kill(o);
+            foreach (var o in objects) Kill(o);
             objects.Clear();
             routines.Clear();
-            touching.Clear();
+            Physics.touching.Clear();
             destroyQueue.Clear();
             Print("[scene] " + scene);
             SceneBuilder(scene);
@@ -81,7 +80,9 @@ namespace UnityEngine
             Frames++;
             Time.deltaTime = Time.timeScale / 60f;
             Time.now += Time.deltaTime;
-            for (var fresh = Live().Where(b => !b.started).ToList(); fresh.Count > 0; fresh = Live().Where(b => !b.started).ToList())
+            // Behaviours made by a Start start in the same frame.
+            List<MonoBehaviour> fresh;
+            while ((fresh = Live().Where(b => !b.started).ToList()).Count > 0)
                 foreach (var b in fresh)
                 {
                     Awake(b);
@@ -96,8 +97,13 @@ namespace UnityEngine
             GUI.Begin();
             foreach (var b in Live()) if (Alive(b)) Call(b, "OnGUI");
             GUI.End();
-            foreach (var o in destroyQueue.ToList()) Remove(o);
+            foreach (var go in destroyQueue.OfType<GameObject>())
+            {
+                go.transform.parent?.children.Remove(go.transform);
+                Kill(go);
+            }
             destroyQueue.Clear();
+            objects.RemoveAll(o => o.destroyed);
             if (pendingLoad >= 0)
             {
                 var scene = pendingLoad;
@@ -107,26 +113,12 @@ namespace UnityEngine
             Input.EndFrame();
         }
 
-        static void Remove(Object o)
-        {
-            if (o is Component c)
-            {
-                c.gameObject.components.Remove(c);
-                c.destroyed = true;
-            }
-            else if (o is GameObject go && !go.destroyed)
-            {
-                go.transform.parent?.children.Remove(go.transform);
-                Kill(go);
-            }
-        }
-
+        // Marks an object, its components and its children destroyed; the caller drops them from the scene.
         static void Kill(GameObject go)
         {
             go.destroyed = true;
-            objects.Remove(go);
             foreach (var c in go.components) c.destroyed = true;
-            foreach (var child in go.transform.children.ToList()) Kill(child.gameObject);
+            foreach (var child in go.transform.children) Kill(child.gameObject);
         }
 
         static MethodInfo Method(Type type, string name)
@@ -217,27 +209,6 @@ namespace UnityEngine
             }
             foreach (var child in source.transform.children) Clone(child.gameObject, go.transform);
             return go;
-        }
-
-        internal static void Collide(Collider a, Collider b)
-        {
-            if (a.isTrigger || b.isTrigger)
-            {
-                Send(a.gameObject, "OnTriggerEnter", b, false);
-                Send(b.gameObject, "OnTriggerEnter", a, false);
-            }
-            else
-            {
-                Send(a.gameObject, "OnCollisionEnter", new Collision(b), false);
-                Send(b.gameObject, "OnCollisionEnter", new Collision(a), false);
-            }
-        }
-
-        internal static HashSet<(Collider, Collider)> Touching(HashSet<(Collider, Collider)> now)
-        {
-            var before = touching;
-            touching = now;
-            return before;
         }
 
         // Host input: a key goes down or up for the next frame; a click of mouse button 0.

@@ -63,10 +63,7 @@ namespace UnityEngine
         public static string TextField(Rect position, string text, int maxLength)
         {
             if (fields++ == typeIndex)
-            {
                 text = typeText.Length > maxLength ? typeText.Substring(0, maxLength) : typeText;
-                typeIndex = -1;
-            }
             Draw("field", text);
             return text;
         }
