@@ -12,7 +12,7 @@ public class BillboardTextureRandomizer : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		GetComponent<Renderer>().material.SetTexture(0, Randomize());
+		GetComponent<Renderer>().material.mainTexture = Randomize();
 	}
 
 	Texture Randomize()

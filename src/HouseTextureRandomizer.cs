@@ -8,9 +8,9 @@ public class HouseTextureRandomizer : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        // Texture slot 0 is set on the renderer's material, which gives this house its own
+        // The main texture is set on the renderer's material, which gives this house its own
         // texture.
-        GetComponent<Renderer>().material.SetTexture(0, Randomize());
+        GetComponent<Renderer>().material.mainTexture = Randomize();
 	}
 
     Texture Randomize()

@@ -14,7 +14,7 @@ namespace UnityEngine
     {
         public Material(string name) : base(name) { }
 
-        public void SetTexture(int nameID, Texture texture) => Engine.Print($"[texture] {name} {texture?.name}");
+        public Texture mainTexture { set => Engine.Print($"[texture] {name} {value?.name}"); }
     }
 
     public class Renderer : Component
