@@ -56,6 +56,7 @@ public class PlayerController : MonoBehaviour {
 			
 			else{
 				boostOn = false;
+				Boost(1);
 			}
 			
 		}

@@ -61,6 +61,11 @@ public class GameTests : HostTest
         z = At("Player").z;
         Then("wait 0.5");
         Assert.Equal(5f, At("Player").z - z, 1);
+        StaticManager.levelStart = false;
+        Run(2, "wait 6.2", "key Escape", "wait 1", "key Escape", "wait 0.5");
+        z = At("Player").z;
+        Then("wait 0.5");
+        Assert.Equal(5f, At("Player").z - z, 1);
     }
 
     [Fact]
