@@ -82,13 +82,14 @@ public class BlockGeneration : MonoBehaviour {
 		
 		string text = "";
 		
-		text = theReader.ReadToEnd();
+		text = theReader.ReadToEnd().Replace("\r\n", "\n");
 		
 		//splits string by tabs, new lines and spaces
 		levelHolder = text.Split(new char[] { '\t', '\n', ' ' });
 		
 		//assign string content from textfile to line string
 		text = theReader.ReadLine();
+		theReader.Close();
 		
 	}
 

@@ -27,13 +27,14 @@ public class BlockSpawning : MonoBehaviour {
         System.IO.StreamReader reader = new System.IO.StreamReader(file);
         string text = System.String.Empty;
 
-        text = reader.ReadToEnd();                                                          
+        text = reader.ReadToEnd().Replace("\r\n", "\n");                                                          
         char[] delimiters = new char[] { '\t', '\n', ' ' };
         // Splitting on tab, newline and space turns each run of separators into empty tokens.
         // Those tokens still take a lane slot and spawn nothing, so the layout only lines up with
         // exactly one separator between tokens.
         levelHolder = text.Split(delimiters);
         text = reader.ReadLine();
+        reader.Close();
     }
 
     /// <summary>

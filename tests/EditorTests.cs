@@ -29,6 +29,9 @@ public class EditorTests : HostTest
         Assert.Contains("d (-1, 0, 1)", Then("objects d"));
         Then("button Load level", "button mine.txt", "button Delete");
         Assert.False(File.Exists("Assets/Levels/Editor/mine.txt"));
+        File.WriteAllText("Assets/Levels/Editor/crlf.txt", "x\tx\tx\tx\tg\r\n");
+        Then("button crlf.txt", "button Load");
+        Assert.Equal(1, Blocks("g"));
     }
 
     [Fact]

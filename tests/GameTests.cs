@@ -17,6 +17,10 @@ public class GameTests : HostTest
         Assert.InRange(coin.y, -1.1f, -0.9f);
         Assert.Equal(105, Engine.List("").Count(o => o.Contains(": ")));
         Assert.Equal(5, Engine.List("street").Count(o => o.Contains("(Clone)")));
+        File.WriteAllText(Custom, "s s s s s\r\nx x x x g\r\n");
+        StaticManager.mapName = Custom;
+        Run(2, "wait 1");
+        Assert.NotNull(GameObject.Find("GoalBlock: 9"));
     }
 
     [Fact]
