@@ -76,7 +76,7 @@ public class BlockSelection : MonoBehaviour {
 				RaycastHit hit;
 
 				//If a block gets hit by the ray and Game oject is not null
-				if(Physics.Raycast(mouseToWorldVector,out hit) && hit.collider != null)
+				if(Physics.Raycast(mouseToWorldVector,out hit) && hit.collider != null && levelHolder.Contains(hit.collider.gameObject))
 				{
 					// A block already in the multi-selection is ignored, so multiBlockId and
 					// multiSelect stay the same length and in the same order; TransformBlock pairs
@@ -112,10 +112,10 @@ public class BlockSelection : MonoBehaviour {
 				RaycastHit hit;
 				
 				//If a block gets hit by the ray and Game oject is not null
-				if(Physics.Raycast(mouseToWorldVector,out hit) && hit.collider != null)
+				if(Physics.Raycast(mouseToWorldVector,out hit) && hit.collider != null && levelHolder.Contains(hit.collider.gameObject))
 				{
-					// If the hit object is not in levelHolder, selectedBlockID keeps its old value
-					// and a later TransformBlock writes into that stale slot.
+					// Only blocks in levelHolder are picked, so selectedBlockID is always the slot of
+					// the block clicked.
 					for(int i = 0; i < levelHolder.Count; i++)
 					{
 						if(hit.collider.gameObject == levelHolder[i].gameObject)
