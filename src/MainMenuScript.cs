@@ -323,11 +323,11 @@ public class MainMenuScript : MonoBehaviour
 		if (_isFirstMenu)
 		{
 			//up key is pressed
-			if (Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.UpArrow) && horizontalSelect == "A")
+			if ((Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.UpArrow)) && horizontalSelect == "A")
 				iSelected = menuSelection(buttons, iSelected, "up");
 
 			//down key is  pressed
-			if (Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow) && horizontalSelect == "A")
+			if ((Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow)) && horizontalSelect == "A")
 				iSelected = menuSelection(buttons, iSelected, "down");
 			
 		}
@@ -335,10 +335,10 @@ public class MainMenuScript : MonoBehaviour
 		//if the level select menu has been tripped
 		if (_isLevelSelectMenu)
 		{
-			if (Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.UpArrow) && horizontalSelect == "A")
+			if ((Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.UpArrow)) && horizontalSelect == "A")
 				iSelectedLevel = menuSelectionLevel(iSelectedLevel, "up");
 			
-			if (Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow)&& horizontalSelect == "A")
+			if ((Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow)) && horizontalSelect == "A")
 				iSelectedLevel = menuSelectionLevel(iSelectedLevel, "down");
 		}
 		
@@ -395,10 +395,10 @@ public class MainMenuScript : MonoBehaviour
 			if (_isLevelSelectMenu && horizontalSelect == "A")
 			{
 				if (Input.GetKeyDown(KeyCode.W) || Input.GetKeyDown(KeyCode.UpArrow))
-					iSelectedLevel = menuSelection(buttons, iSelectedLevel, "up");
+					iSelectedLevel = menuSelectionLevel(iSelectedLevel, "up");
 				
 				if (Input.GetKeyDown(KeyCode.S) || Input.GetKeyDown(KeyCode.DownArrow))
-					iSelectedLevel = menuSelection(buttons, iSelectedLevel, "down");
+					iSelectedLevel = menuSelectionLevel(iSelectedLevel, "down");
 				
 				if (iSelectedLevel == 0 && _chooseOnce == false)
 				{	
