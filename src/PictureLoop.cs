@@ -20,8 +20,8 @@ public class PictureLoop : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Shows the seven textures in order, each for waitForSecound seconds, then loads scene index
-	/// 3; the default 1.5 s gives 10.5 s in all.
+	/// Shows the seven textures in order, each for waitForSecound seconds, then loads the editor
+	/// scene; the default 1.5 s gives 10.5 s in all.
 	/// </summary>
 	IEnumerator Loop() {
 
@@ -47,7 +47,7 @@ public class PictureLoop : MonoBehaviour {
 		yield return new WaitForSeconds (waitForSecound);
 
 
-		Application.LoadLevel (3);
+		Application.LoadLevel (StaticManager.editor);
 	}
 
 }
